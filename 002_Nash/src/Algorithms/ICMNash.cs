@@ -12,9 +12,16 @@ namespace Nash.Algorithms
         {
             return Task.Run(() =>
             {
-                // The ranges computed here are thrown away and an empty Results is returned.
-                GetEquilibriumRanges(input);
-                return new Results();
+                var ranges = GetEquilibriumRanges(input);
+                var result = new Results();
+                // The linear order that a RangeTree of three players reads; nobody over-calls, as
+                // only two-player all-ins are scored.
+                result.Ranges = new RangeTree(new[] { new HoldemEvaluator.Range(),
+                    new HoldemEvaluator.Range(ranges[1][1], 3), new HoldemEvaluator.Range(ranges[2][1], 3), new HoldemEvaluator.Range(ranges[0][0], 3),
+                    new HoldemEvaluator.Range(ranges[2][2], 3), new HoldemEvaluator.Range(ranges[1][0], 3) }, 3);
+                result.Stacks = input.Stacks;
+                result.Structure = input.Structure;
+                return result;
             });
         }
 
@@ -71,7 +78,7 @@ namespace Nash.Algorithms
                 return -(probn * posf)[0, 0];
             });
 
-            return null;
+            return ranges;
         }
     }
 }
