@@ -127,3 +127,34 @@ namespace Nash.Tests
             => Assert.Throws<ArgumentOutOfRangeException>(() => Spot.BigBlind = 0);
     }
 }
+
+namespace Nash.Tests
+{
+    public class RangeChartTests
+    {
+        [Fact]
+        public void TheChartColoursClassesAndMarksTheSelectedOnes()
+        {
+            var context = new Android.Content.Context();
+            var chart = new RangeView(context);
+            string ColorOf(int id) => context.Resources.GetColor(id).ToString();
+            var range = new HoldemEvaluator.Range();
+            range[1, 0] = true;
+
+            RangeViewHelpers.FillRangeChart(chart, range, context);
+
+            Assert.Same(chart[1, 0], chart['k', 'a', true]);
+            Assert.Equal("AKs", chart[1, 0].DisplayValue);
+            Assert.True(chart[1, 0].Selected);
+            Assert.Equal(ColorOf(Resource.Color.range_chart_active_background), chart[1, 0].Background.Color.ToString());
+            Assert.Equal("AKo", chart['A', 'K', false].DisplayValue);
+            Assert.False(chart["AKo"].Selected);
+            Assert.Equal(ColorOf(Resource.Color.range_chart_offsuited), chart["AKo"].Background.Color.ToString());
+            Assert.Equal(ColorOf(Resource.Color.range_chart_pairs), chart['Q', 'Q', true].Background.Color.ToString());
+
+            RangeViewHelpers.FillRangeChart(chart, new HoldemEvaluator.Range(), context);
+            Assert.False(chart["AKs"].Selected);
+            Assert.Equal(ColorOf(Resource.Color.range_chart_suited), chart["AKs"].Background.Color.ToString());
+        }
+    }
+}
