@@ -116,10 +116,12 @@ namespace Nash.Tests
         }
 
         [Fact]
-        public void AMessagelessErrorShowsTheGenericMessage()
+        public void AnErrorShowsItsOwnOrTheGenericMessage()
         {
+            Utility.ShowMessage(_device.Activity, new NashCalculationException().Message);
             Utility.ShowMessage(_device.Activity);
-            Assert.Equal($"[dialog] {Text(Resource.String.app_name)}\n{Text(Resource.String.NotTesting)}\n", _output.ToString());
+            Assert.Equal($"[dialog] {Text(Resource.String.app_name)}\nError while calculating the range\n"
+                + $"[dialog] {Text(Resource.String.app_name)}\n{Text(Resource.String.NotTesting)}\n", _output.ToString());
         }
 
         [Fact]

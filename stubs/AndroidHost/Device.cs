@@ -80,7 +80,8 @@ namespace AndroidHost
         /// <summary>Clicks a visible view; a hidden or unknown one is refused.</summary>
         public bool Tap(string id)
         {
-            var view = Visible(Activity.ContentView).FirstOrDefault(v => v.Id != 0 && v.Id == Activity.Resources.GetIdentifier(id, "id", null));
+            var resId = Activity.Resources.GetIdentifier(id, "id", null);
+            var view = Visible(Activity.ContentView).FirstOrDefault(v => resId != 0 && v.Id == resId);
             if (view == null)
                 Console.WriteLine($"No visible view with the id {id}.");
             return view != null && view.PerformClick();

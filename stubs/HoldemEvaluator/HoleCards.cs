@@ -37,8 +37,8 @@ namespace HoldemEvaluator
         }
 
         public bool Equals(HoleCards other)
-            => other != null && HighCard.Equals(other.HighCard) && LowCard.Equals(other.LowCard)
-               || other != null && HighCard.Equals(other.LowCard) && LowCard.Equals(other.HighCard);
+            => other != null && (HighCard.Equals(other.HighCard) && LowCard.Equals(other.LowCard)
+                                 || HighCard.Equals(other.LowCard) && LowCard.Equals(other.HighCard));
         public override bool Equals(object obj) => Equals(obj as HoleCards);
         public override int GetHashCode() => HighCard.GetHashCode() ^ LowCard.GetHashCode();
 
