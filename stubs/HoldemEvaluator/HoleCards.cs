@@ -72,7 +72,8 @@ namespace HoldemEvaluator
             public static HoleCards GetHoleCardsFromRank(float rank)
             {
                 var index = Array.FindLastIndex(_combosBefore, before => before <= rank * 1326f);
-                var hands = Hand.Grid.GetHoleCards(Classes[Math.Max(index, 0)].x, Classes[Math.Max(index, 0)].y).ToArray();
+                var (x, y) = Classes[Math.Max(index, 0)];
+                var hands = Hand.Grid.GetHoleCards(x, y).ToArray();
                 lock (_rnd)
                     return hands[_rnd.Next(hands.Length)];
             }
