@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 using System.Threading.Tasks;
 using Nash.Algorithms;
+using Nash.Algorithms.Support;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -84,6 +86,26 @@ namespace Nash.Tests
             var shallow = (await Calculate(800, 800)).Ranges.GetRange(0).Percentage;
             var deep = (await Calculate(4000, 4000)).Ranges.GetRange(0).Percentage;
             Assert.True(deep < shallow, $"{deep} < {shallow}");
+        }
+
+        [Fact]
+        public void TheRangesAreTheOptimaOfTheSearches()
+        {
+            var input = new Input { BigBlind = 200, SmallBlind = 100, Stacks = new List<float> { 1500, 2500 } };
+            var fractions = (float[])typeof(HeadsUpNash).GetMethod("GetHeadsUpNash", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { input });
+
+            var stacks = Preflop.GetStackPost(input);
+            float CallFor(float push) => Brentopt.MinFx(call => -(Preflop.GetProbabilities(push, call) * stacks)[0, 1]);
+            Assert.Equal(Brentopt.MinFx(push => -(Preflop.GetProbabilities(push, CallFor(push)) * stacks)[0, 0]), fractions[0]);
+            Assert.Equal(CallFor(fractions[0]), fractions[1]);
+        }
+
+        [Fact]
+        public void TheHeadsUpStackRowsMatchTheProbabilityColumns()
+        {
+            var input = new Input { BigBlind = 200, SmallBlind = 100, Stacks = new List<float> { 1500, 2500 } };
+            var probabilities = Preflop.GetProbabilities(0.5f, 0.3f);
+            Assert.Equal(probabilities * Preflop.GetStackPost(input), probabilities * Preflop.GetStacksPostHU(input.Stacks, 200, 100));
         }
 
         [Fact]

@@ -25,7 +25,11 @@ namespace Nash.Tests
             _device = new Device();
         }
 
-        public void Dispose() => Console.SetOut(_console);
+        public void Dispose()
+        {
+            _device.Activity.PerformDestroy();
+            Console.SetOut(_console);
+        }
 
         HeadsUpView Spot => _device.Activity.FindViewById<HeadsUpView>(Resource.Id.game_hu_headsup);
         TextView TextView(int id) => _device.Activity.FindViewById<TextView>(id);

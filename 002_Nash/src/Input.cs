@@ -100,9 +100,9 @@ namespace Nash
             // Surrounding separators and spaces are removed first, so a trailing comma does not
             // fail the pattern below.
             StructureString = StructureString.Trim(new[] { ' ', ',', ';', '\n' });
-            // Only digits and dots between the separators are accepted; the sum is never checked
-            // against 1, and something like "1..2" passes here and then fails in float.Parse.
-            if (!Regex.IsMatch(StructureString, @"^(?:[0-9\.]+(?:,|;))*[0-9\.]+$"))
+            // Only numbers with at most one decimal point are accepted between the separators; the
+            // sum is never checked against 1.
+            if (!Regex.IsMatch(StructureString, @"^(?:(?:[0-9]+\.?[0-9]*|\.[0-9]+)(?:,|;))*(?:[0-9]+\.?[0-9]*|\.[0-9]+)$"))
             {
                 throw new NashInputException(
 "Invalid structure. Type payouts in percent of the overall prize pool with a point '.' as a decimal separator and separate the individual payouts with a comma ',' or semicolon ';'.\nMake sure all numbers add up to 1.\nExample: \"0.5;0.3;0.2\"");

@@ -35,6 +35,11 @@ namespace Android.App
             Title = Resources.GetText(GetType().GetCustomAttribute<ActivityAttribute>()?.Label);
         }
 
+        /// <summary>What the system calls when the activity is closed.</summary>
+        public void PerformDestroy() => OnDestroy();
+
+        protected virtual void OnDestroy() { }
+
         public void SetContentView(int layoutResID) => ContentView = LayoutInflater.Inflate(this, layoutResID);
 
         public T FindViewById<T>(int id) where T : View => ContentView?.FindViewById<T>(id);

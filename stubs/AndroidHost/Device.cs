@@ -116,6 +116,7 @@ namespace AndroidHost
                         device.SelectMenu(words[1]);
                         break;
                     case "quit":
+                        device.Activity.PerformDestroy();
                         return;
                     case null:
                         break;

@@ -44,18 +44,21 @@ namespace Nash.Droid.Activities
         Random _rnd = new Random();
         int _questionsSinceAd;
         Range currentResultRange;
+        UnhandledExceptionEventHandler _unhandledExceptionHandler;
 
         protected override void OnCreate(Bundle bundle)
         {
             // Registered before base.OnCreate, so any unhandled exception shows a message: a
-            // NashException shows its own text, anything else shows a generic one.
-            AppDomain.CurrentDomain.UnhandledException += (sender, args) =>
+            // NashException shows its own text, anything else shows a generic one. It is removed
+            // again in OnDestroy.
+            _unhandledExceptionHandler = (sender, args) =>
             {
                 if (args.ExceptionObject is NashException n)
                     Utility.ShowMessage(this, n.Message);
                 else
                     Utility.ShowMessage(this);
             };
+            AppDomain.CurrentDomain.UnhandledException += _unhandledExceptionHandler;
             base.OnCreate(bundle);
 
             SetContentView(Resource.Layout.main_portrait);
@@ -99,6 +102,12 @@ namespace Nash.Droid.Activities
             };
 
             NextQuestion();
+        }
+
+        protected override void OnDestroy()
+        {
+            AppDomain.CurrentDomain.UnhandledException -= _unhandledExceptionHandler;
+            base.OnDestroy();
         }
 
         public override bool OnCreateOptionsMenu(IMenu menu)
@@ -150,14 +159,17 @@ namespace Nash.Droid.Activities
         void NextQuestion()
         {
             // Loading starts one question ahead, at a count of 10, so the ad has time to arrive
-            // before Show at 11. If it has not loaded by then, loading is retried just before
-            // Show.
+            // before Show at 11. If it has not loaded by then, loading is retried and the ad is
+            // shown at the first later question that finds it loaded.
             if (++_questionsSinceAd > _interstitialInterval)
             {
                 if (!_adInterstitial.IsLoaded)
                     _adInterstitial.LoadAd(_adRequestBuilder.Build());
-                _adInterstitial.Show();
-                _questionsSinceAd = 0;
+                else
+                {
+                    _adInterstitial.Show();
+                    _questionsSinceAd = 0;
+                }
             }
             else if (_questionsSinceAd == _interstitialInterval)
             {

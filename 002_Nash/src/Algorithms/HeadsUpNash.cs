@@ -41,21 +41,24 @@ namespace Nash.Algorithms
             // Nested search: for each push fraction a, the inner search finds the best call
             // fraction, and the outer search maximises the pusher's result given that reply. Both
             // fractions stay in 0..1.
-            MinFx(a =>
+            Func<float, float> pusherLoss = a =>
             {
                 ranges[0] = a;
-                MinFx(b =>
+                ranges[1] = MinFx(b =>
                 {
                     ranges[1] = b;
                     var probs = Preflop.GetProbabilities(ranges[0], ranges[1]);
                     // Negated because MinFx minimises; column 1 is the caller's stack.
                     return -(probs * stacks)[0, 1];
                 });
-                // Recomputed because ranges[1] now holds the last value the inner search
-                // evaluated.
+                // Recomputed with the best call fraction, which need not be the last one the inner
+                // search evaluated.
                 var probsl = Preflop.GetProbabilities(ranges[0], ranges[1]);
                 return -(probsl * stacks)[0, 0];
-            });
+            };
+            // Evaluated once more at the best push fraction, so ranges holds it and the call
+            // fraction that answers it rather than the last ones the searches tried.
+            pusherLoss(MinFx(pusherLoss));
 
             return ranges;
         }

@@ -182,7 +182,7 @@ namespace Nash.Algorithms.Support
                     }
                     else
                     {
-                        if ((fu <= fv) | (v == x) | (v == 2))
+                        if ((fu <= fv) | (v == x) | (v == w))
                         {
                             v = u;
                             fv = fu;

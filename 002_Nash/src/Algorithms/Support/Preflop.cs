@@ -127,15 +127,16 @@ namespace Nash.Algorithms.Support
             // hands.
             var effectiveStack = GetEffectiveStack(stacks);
 
-            // Rows in order: SB folds and gives up what it posted; BB folds and gives up what it
-            // posted; the all-in where player 0 loses the effective stack; the all-in where player
-            // 0 wins it. Each row keeps the chip total equal to stacks[0] + stacks[1].
+            // Rows in the order of the columns of GetProbabilities(rangeA, rangeB): BB folds and
+            // gives up what it posted; SB folds and gives up what it posted; the all-in where
+            // player 0 wins the effective stack; the all-in where player 0 loses it. Each row keeps
+            // the chip total equal to stacks[0] + stacks[1].
             return Matrix<float>.Build.DenseOfArray(new[,]
             {
-                {stacks[0] - posted1, stacks[1] + posted1},
                 {stacks[0] + posted2, stacks[1] - posted2},
-                {stacks[0] - effectiveStack, stacks[1] + effectiveStack},
-                {stacks[0] + effectiveStack, stacks[1] - effectiveStack}
+                {stacks[0] - posted1, stacks[1] + posted1},
+                {stacks[0] + effectiveStack, stacks[1] - effectiveStack},
+                {stacks[0] - effectiveStack, stacks[1] + effectiveStack}
             });
         }
 
