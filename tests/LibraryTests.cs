@@ -67,8 +67,9 @@ namespace Nash.Tests
 
     public class HeadsUpNashTests
     {
-        static Task<Results> Calculate(params float[] stacks)
-            => new HeadsUpNash().CalculateAsync(new Input { BigBlind = 200, SmallBlind = 100, Stacks = new List<float>(stacks) });
+        static Input Spot(params float[] stacks) => new Input { BigBlind = 200, SmallBlind = 100, Stacks = new List<float>(stacks) };
+
+        static Task<Results> Calculate(params float[] stacks) => new HeadsUpNash().CalculateAsync(Spot(stacks));
 
         [Fact]
         public async Task TwoStacksGiveAPushAndACallRange()
@@ -91,7 +92,7 @@ namespace Nash.Tests
         [Fact]
         public void TheRangesAreTheOptimaOfTheSearches()
         {
-            var input = new Input { BigBlind = 200, SmallBlind = 100, Stacks = new List<float> { 1500, 2500 } };
+            var input = Spot(1500, 2500);
             var fractions = (float[])typeof(HeadsUpNash).GetMethod("GetHeadsUpNash", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { input });
 
             var stacks = Preflop.GetStackPost(input);
@@ -103,7 +104,7 @@ namespace Nash.Tests
         [Fact]
         public void TheHeadsUpStackRowsMatchTheProbabilityColumns()
         {
-            var input = new Input { BigBlind = 200, SmallBlind = 100, Stacks = new List<float> { 1500, 2500 } };
+            var input = Spot(1500, 2500);
             var probabilities = Preflop.GetProbabilities(0.5f, 0.3f);
             Assert.Equal(probabilities * Preflop.GetStackPost(input), probabilities * Preflop.GetStacksPostHU(input.Stacks, 200, 100));
         }
