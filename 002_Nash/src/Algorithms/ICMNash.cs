@@ -34,14 +34,6 @@ namespace Nash.Algorithms
                 new float[] { 0.5f, 0.5f },
                 new float[] { 1f, 0.5f, 0.5f }};
 
-            int[] positions;
-
-            positions = new[] { 3 };
-
-            var post = GetStackPost(input, positions);
-            var prob = GetProbabilities(ranges, positions, true);
-            var probf = GetProbabilities(ranges, positions, false);
-
             // Button push fraction is the outer search; the responses of the two blinds are
             // optimised inside it.
             MinFx(r_bu =>
@@ -51,31 +43,31 @@ namespace Nash.Algorithms
                 MinFx(r_sb =>
                 {
                     ranges[1][1] = r_sb;
-                    var posi = new[] { 3 }; //SB
-                    var pos = GetStackPost(input, posi);
+                    var situations = new[] { 3 }; //SB
+                    var stacksPost = GetStackPost(input, situations);
 
-                    var probi = GetProbabilities(ranges, posi, true);
+                    var probabilities = GetProbabilities(ranges, situations, true);
 
-                    return -(probi * pos)[0, 1];
+                    return -(probabilities * stacksPost)[0, 1];
                 });
 
                 MinFx(r_bb =>
                 {
                     ranges[2][1] = r_bb;
-                    var posi = new[] { 5 };
-                    var pos = GetStackPost(input, posi);
+                    var situations = new[] { 5 };
+                    var stacksPost = GetStackPost(input, situations);
 
-                    var probi = GetProbabilities(ranges, posi, true);
+                    var probabilities = GetProbabilities(ranges, situations, true);
 
-                    return -(probi * pos)[0, 2];
+                    return -(probabilities * stacksPost)[0, 2];
                 });
 
-                var posn = new[] { 1, 3, 5 };
-                var posf = GetStackPost(input, posn);
+                var allSituations = new[] { 1, 3, 5 };
+                var allStacksPost = GetStackPost(input, allSituations);
 
-                var probn = GetProbabilities(ranges, posn, true);
+                var allProbabilities = GetProbabilities(ranges, allSituations, true);
 
-                return -(probn * posf)[0, 0];
+                return -(allProbabilities * allStacksPost)[0, 0];
             });
 
             return ranges;
