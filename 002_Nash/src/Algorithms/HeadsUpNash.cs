@@ -53,8 +53,8 @@ namespace Nash.Algorithms
                 });
                 // Recomputed with the best call fraction, which need not be the last one the inner
                 // search evaluated.
-                var probsl = Preflop.GetProbabilities(ranges[0], ranges[1]);
-                return -(probsl * stacks)[0, 0];
+                var probsAtBestCall = Preflop.GetProbabilities(ranges[0], ranges[1]);
+                return -(probsAtBestCall * stacks)[0, 0];
             };
             // Evaluated once more at the best push fraction, so ranges holds it and the call
             // fraction that answers it rather than the last ones the searches tried.

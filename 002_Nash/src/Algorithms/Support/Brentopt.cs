@@ -12,7 +12,7 @@ namespace Nash.Algorithms.Support
         {
             // The search itself runs in double precision; only the values passed to and returned
             // from func are floats.
-            return (float)FindMinimum(x => (func(( float) x)), lowerBound, upperBound, precision ?? 0.0001, initialGuess);
+            return (float)FindMinimum(x => func((float)x), lowerBound, upperBound, precision ?? 0.0001, initialGuess);
         }
 
         private static double FindMinimum(Func<double, double> func, double min, double max, double precision, double? initialGuess = null)
