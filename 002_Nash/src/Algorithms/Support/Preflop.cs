@@ -17,21 +17,21 @@ namespace Nash.Algorithms.Support
         /// </summary>
         private static float GetEquityAByRatio(float ratio)
         {
-            // Powers are built up one step at a time in ratio2, so each term reuses the previous
-            // power rather than calling Math.Pow.
+            // Powers are built up one step at a time in ratioPower, so each term reuses the
+            // previous power rather than calling Math.Pow.
             var f = 0.86475945f - 3.4236474f * ratio;
-            var ratio2 = ratio * ratio;
-            f = f + 22.974712f * ratio2;
-            ratio2 = ratio2 * ratio;
-            f = f - 86.3885f * ratio2;
-            ratio2 = ratio2 * ratio;
-            f = f + 182.94563f * ratio2;
-            ratio2 = ratio2 * ratio;
-            f = f - 218.23193f * ratio2;
-            ratio2 = ratio2 * ratio;
-            f = f + 136.68185f * ratio2;
-            ratio2 = ratio2 * ratio;
-            return f - 34.924973f * ratio2;
+            var ratioPower = ratio * ratio;
+            f = f + 22.974712f * ratioPower;
+            ratioPower = ratioPower * ratio;
+            f = f - 86.3885f * ratioPower;
+            ratioPower = ratioPower * ratio;
+            f = f + 182.94563f * ratioPower;
+            ratioPower = ratioPower * ratio;
+            f = f - 218.23193f * ratioPower;
+            ratioPower = ratioPower * ratio;
+            f = f + 136.68185f * ratioPower;
+            ratioPower = ratioPower * ratio;
+            return f - 34.924973f * ratioPower;
         }
 
         /// <summary>
@@ -231,7 +231,7 @@ namespace Nash.Algorithms.Support
         {
             situations = situations ?? GetBinarySituations(ranges.Count);
 
-            var pp = new List<float>();
+            var probabilities = new List<float>();
             foreach (var activePlayers in situations)
             {
                 var players = activePlayers.FastIndices();
@@ -243,15 +243,15 @@ namespace Nash.Algorithms.Support
                 {
                     // A single all-in has one outcome, so its whole weight goes into one column.
                     case 1:
-                        pp.Add(probability);
+                        probabilities.Add(probability);
                         continue;
                     case 2:
                         // The first all-in player is the shover, with its shoving range, and the
                         // second is the caller, with its calling range against that shover. The
                         // shover's win is added before the caller's.
                         var equityA = GetEquityA(ranges[players[0]][0], ranges[players[1]][players[0] + 1]);
-                        pp.Add(probability * equityA);
-                        pp.Add(probability * (1f - equityA));
+                        probabilities.Add(probability * equityA);
+                        probabilities.Add(probability * (1f - equityA));
                         break;
                     // Situations with three or more all-in players add no columns, so they have no
                     // matching probability here.
@@ -262,7 +262,7 @@ namespace Nash.Algorithms.Support
 
             // Dividing by the sum makes the columns add up to 1 over the situations listed. If
             // every weight is zero the division gives NaN.
-            return Matrix<float>.Build.DenseOfColumnMajor(1, pp.Count, pp).Divide(pp.Sum());
+            return Matrix<float>.Build.DenseOfColumnMajor(1, probabilities.Count, probabilities).Divide(probabilities.Sum());
         }
 
         /// <summary>
@@ -283,34 +283,34 @@ namespace Nash.Algorithms.Support
         /// </summary>
         private static float GetSituationalProbability(IList<float[]> ranges, int situation)
         {
-            // iCalc is 0 until someone shoves. It then holds the shover's index + 1, which picks
-            // the calling-range column.
-            var iCalc = 0;
-            float totalCalc = 1;
+            // rangeColumn is 0 until someone shoves. It then holds the shover's index + 1, which
+            // picks the calling-range column.
+            var rangeColumn = 0;
+            float probability = 1;
 
             for (int i = 0; i < ranges.Count; i++)
             {
                 // When nobody before the last seat has shoved, the last seat wins by walk. Its own
                 // action is not multiplied in. Example for 3 players with only seat 2 set: (1 -
                 // r0[0]) * (1 - r1[0]).
-                if (iCalc == 0 && i == ranges.Count - 1)
-                    return totalCalc;
+                if (rangeColumn == 0 && i == ranges.Count - 1)
+                    return probability;
 
                 if ((situation & (1 << i)) != 0)
                 {
-                    totalCalc *= ranges[i][iCalc];
+                    probability *= ranges[i][rangeColumn];
                     // The second set bit is the caller. Players after it do not affect the result.
                     // Example with seats 0 and 1 set: r0[0] * r1[1].
-                    if (iCalc != 0) return totalCalc;
-                    iCalc = i + 1;
+                    if (rangeColumn != 0) return probability;
+                    rangeColumn = i + 1;
                 }
                 else
                 {
-                    totalCalc *= 1f - ranges[i][iCalc];
+                    probability *= 1f - ranges[i][rangeColumn];
                 }
             }
 
-            return totalCalc;
+            return probability;
         }
 
         /// <summary>
