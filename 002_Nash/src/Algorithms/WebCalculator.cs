@@ -26,7 +26,7 @@ namespace Nash.Algorithms
             var postContent = GenerateRequest(input);
             var resultString = await SendRequestAsync(postContent, refererUri);
 
-            return SerializeResponse(resultString);
+            return DeserializeResponse(resultString);
         }
 
         private static async Task<string> SendRequestAsync(string postContent, string refererUri)
@@ -121,7 +121,7 @@ namespace Nash.Algorithms
                 input.BigBlind, input.SmallBlind, input.Ante, string.Join("%2C", input.Structure.Select(f => f.ToString(CultureInfo.InvariantCulture))), stacks);
         }
 
-        private static Results SerializeResponse(string resultString)
+        private static Results DeserializeResponse(string resultString)
         {
             // GWT replies start with "//OK" or "//EX" followed by a JSON array.
             var m = Regex.Match(resultString, @"//([A-Za-z]+)(.+)");
@@ -131,7 +131,7 @@ namespace Nash.Algorithms
                 switch (m.Groups[1].Value)
                 {
                     case "OK":
-                        return SerializeArray(m.Groups[2].Value);
+                        return DeserializeArray(m.Groups[2].Value);
 
                     case "EX":
                         throw new NashCalculationException(ExtractException(m.Groups[2].Value));
@@ -143,7 +143,7 @@ namespace Nash.Algorithms
             throw new NashCalculationException();
         }
 
-        private static Results SerializeArray(string resultArrayStr)
+        private static Results DeserializeArray(string resultArrayStr)
         {
             // Each range is 169 flags of 0 or 1, followed by the length 169 and a type index;
             // group 1 captures only the flags.
@@ -160,9 +160,9 @@ namespace Nash.Algorithms
             var outputObjectArray = JsonConvert.DeserializeObject<object[]>(resultArrayStr);
             // The raw text split is used to find the integer tokens that mark array lengths, since
             // JSON parsing loses the difference between 5 and 5.0.
-            var outputImportantArray = resultArrayStr.Trim('[', ']').Split(',');
+            var outputTokenArray = resultArrayStr.Trim('[', ']').Split(',');
 
-            var outputImportantFloatArray = outputObjectArray.Select(r =>
+            var outputFloatArray = outputObjectArray.Select(r =>
             {
                 try
                 {
@@ -183,8 +183,8 @@ namespace Nash.Algorithms
             {
                 // The first integer token is the payout count. GWT writes the payload in reverse
                 // order, hence the Reverse.
-                structureLength = Convert.ToInt32(outputImportantArray.First(str => Regex.IsMatch(str, "^[0-9]+$")));
-                result.Structure = outputImportantFloatArray.Take(structureLength).Reverse().ToList();
+                structureLength = Convert.ToInt32(outputTokenArray.First(str => Regex.IsMatch(str, "^[0-9]+$")));
+                result.Structure = outputFloatArray.Take(structureLength).Reverse().ToList();
             }
             catch (Exception e)
             {
@@ -196,8 +196,8 @@ namespace Nash.Algorithms
             {
                 // The stack count is the first integer token after the payouts and their type
                 // markers.
-                playerCount = Convert.ToInt32(outputImportantArray.Skip(structureLength + 2).SkipWhile(str => str.Contains('.')).First());
-                result.Stacks = outputImportantFloatArray.Skip(structureLength + 2).Take(playerCount).Reverse().ToList();
+                playerCount = Convert.ToInt32(outputTokenArray.Skip(structureLength + 2).SkipWhile(str => str.Contains('.')).First());
+                result.Stacks = outputFloatArray.Skip(structureLength + 2).Take(playerCount).Reverse().ToList();
             }
             catch (Exception e)
             {
