@@ -179,7 +179,7 @@ namespace Nash.Droid.Activities
             var (bigBlind, stacks) = Views.HeadsUpView.Randomize();
             // Blocks the UI thread until the calculation finishes. The tournament has one payout,
             // all to the winner, so chips equal prize equity.
-            var results = Task.Run<Results>(() => new Nash.Algorithms.HeadsUpNash().CalculateAsync(new Input
+            var results = Task.Run<Results>(() => new HeadsUpNash().CalculateAsync(new Input
             {
                 BigBlind = bigBlind,
                 SmallBlind = bigBlind * 0.5f,
@@ -195,7 +195,7 @@ namespace Nash.Droid.Activities
 
             // Picks a hand whose rank is near the range border (sigma 0.1, clamped to 0 to 1), so
             // most questions are close calls.
-            var chosenCard = HoleCards.Ranking.GetHoleCardsFromRank((float)new Random().NextGaussian(currentResultRange.Percentage, 0.1).Clamp(0d, 1d));
+            var chosenCard = HoleCards.Ranking.GetHoleCardsFromRank((float)_rnd.NextGaussian(currentResultRange.Percentage, 0.1).Clamp(0d, 1d));
 
             _gameView.Reset(stacks, chosenCard, bigBlind);
             _quizOptions.Visibility = ViewStates.Visible;

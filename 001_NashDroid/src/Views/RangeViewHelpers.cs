@@ -61,14 +61,14 @@ namespace Nash.Droid.Views
         }
 
         #region Helpers
-        static void ApplyOnChart(Action<GridCell, int, int, Context> Modifier, RangeView chart, Context context)
-            => ApplyOnChart(new Action<GridCell, int, int, Context>[] { Modifier }, chart, context);
-        static void ApplyOnChart(Action<GridCell, int, int, Context>[] Modifier, RangeView chart, Context context)
+        static void ApplyOnChart(Action<GridCell, int, int, Context> modifier, RangeView chart, Context context)
+            => ApplyOnChart(new Action<GridCell, int, int, Context>[] { modifier }, chart, context);
+        static void ApplyOnChart(Action<GridCell, int, int, Context>[] modifiers, RangeView chart, Context context)
         {
             // 13 matches RangeView's grid size and must change with it.
             for (int i = 0; i < 13; i++)
                 for (int j = 0; j < 13; j++)
-                    foreach (var m in Modifier)
+                    foreach (var m in modifiers)
                     {
                         var cell = chart[i, j];
                         if (cell != null)
