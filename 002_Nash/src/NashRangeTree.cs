@@ -42,7 +42,7 @@ namespace Nash
         }
 
         /// <summary>
-        /// Nexts the tier.
+        /// Reads the ranges of the next level of the tree.
         /// </summary>
         /// <param name="currentPlayer">The current player.</param>
         /// <param name="rangeCollection">The calcuation result ranges in a linear format.</param>
